@@ -12,6 +12,7 @@ namespace Win.StatFolder.Tests
     [Collection("App")]
     public class ConfigTests
     {
+        private static readonly string SettingsFile = Path.Combine(AppContext.BaseDirectory, "StatConfig.json");
         private readonly HttpClient client;
 
         public ConfigTests(WebApplicationFactory<Program> factory)
@@ -29,15 +30,14 @@ namespace Win.StatFolder.Tests
         // Runs the test, then puts the settings file back as it was.
         internal static async Task KeepingSettings(Func<Task> test)
         {
-            var file = Path.Combine(AppContext.BaseDirectory, "StatConfig.json");
-            var saved = File.ReadAllText(file);
+            var saved = File.ReadAllText(SettingsFile);
             try
             {
                 await test();
             }
             finally
             {
-                File.WriteAllText(file, saved);
+                File.WriteAllText(SettingsFile, saved);
             }
         }
 
@@ -50,7 +50,7 @@ namespace Win.StatFolder.Tests
             Assert.Equal("ok", await UpdateConfig(client, "{\"ShowPathMaxDepth\":4,\"LargeFolderSize\":20,\"LargeFileSize\":5,\"ExcludePaths\":[\"/x\"],\"OnlyScanPaths\":[\"\"]}"));
             config = await client.GetStringAsync("/stat/config");
             Assert.Equal("{\"showPathMaxDepth\":4,\"largeFileSize\":5,\"largeFolderSize\":20,\"excludePaths\":[\"/x\"],\"onlyScanPaths\":[\"\"]}", config);
-            Assert.Contains("\"LargeFileSize\": 5242880", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StatConfig.json")));
+            Assert.Contains("\"LargeFileSize\": 5242880", File.ReadAllText(SettingsFile));
         });
 
         [Theory]
