@@ -88,9 +88,9 @@ Write(Lang.Factory.Instance.ConfigExcludePath);
                 $(""#LargeFileSize"").val(data.largeFileSize);
                 $(""#LargeFolderSize"").val(data.largeFolderSize);
 
-                var excludePaths = data.excludePaths.join(',').replace(/,/g, ""\n"");
+                var excludePaths = data.excludePaths.join(""\n"");
                 $(""#ExcludePaths"").val(excludePaths);
-                var onlyScanPaths = data.onlyScanPaths.join(',').replace(/,/g, ""\n"");
+                var onlyScanPaths = data.onlyScanPaths.join(""\n"");
                 $(""#OnlyScanPaths"").val(onlyScanPaths);
             });
         };

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Win.StatFolder.Statistics;
 using Xunit;
 
 namespace Win.StatFolder.Tests
@@ -51,6 +53,9 @@ namespace Win.StatFolder.Tests
             config = await client.GetStringAsync("/stat/config");
             Assert.Equal("{\"showPathMaxDepth\":4,\"largeFileSize\":5,\"largeFolderSize\":20,\"excludePaths\":[\"/x\"],\"onlyScanPaths\":[\"\"]}", config);
             Assert.Contains("\"LargeFileSize\": 5242880", File.ReadAllText(SettingsFile));
+
+            // The page puts each saved path on a line of its own, so a comma in a path stays.
+            Assert.Contains("data.excludePaths.join(\"\\n\")", await client.GetStringAsync("/"));
         });
 
         [Theory]
@@ -59,11 +64,15 @@ namespace Win.StatFolder.Tests
         [InlineData(2, 1, 1, "Min-LargeFolderSize-is-2MB")]
         public async Task EachLimitIsRefusedAndNothingSaved(int depth, long fileSize, long folderSize, string answer)
         {
+            StatHandler.Init();
+            StatHandler.Start(new StatConfig { ShowPathMaxDepth = 2, OnlyScanPaths = new List<string> { AppContext.BaseDirectory } });
             var before = await client.GetStringAsync("/stat/config");
             var json = JsonSerializer.Serialize(new { ShowPathMaxDepth = depth, LargeFileSize = fileSize, LargeFolderSize = folderSize });
 
             Assert.Equal(answer, await UpdateConfig(client, json));
             Assert.Equal(before, await client.GetStringAsync("/stat/config"));
+            // A refused save leaves the last scan as it was.
+            Assert.True(StatHandler.IsStatOver);
         }
 
         [Fact]

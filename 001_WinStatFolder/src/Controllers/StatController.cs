@@ -42,10 +42,6 @@ namespace Win.StatFolder.Controllers
         }
         public IActionResult UpdateConfig([FromBody] StatConfig config)
         {
-            StatHandler.IsStop = true;
-            Thread.Sleep(1000);
-            StatHandler.Init();
-
             if (config == null)
             {
                 return Content("fail");
@@ -63,6 +59,10 @@ namespace Win.StatFolder.Controllers
             {
                 return Content("Min-LargeFolderSize-is-2MB");
             }
+            StatHandler.IsStop = true;
+            Thread.Sleep(1000);
+            StatHandler.Init();
+
             try
             {
                 // Start from the stored config so fields this form does not send keep their saved
