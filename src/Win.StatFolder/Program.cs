@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Razor.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.FileProviders;
 
-// The views of 002_AspNetCore come already compiled; these lines let MVC find them by path.
+// The views in src/AspNetCore come already compiled; these lines let MVC find them by path.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Home_Index), "mvc.1.0.view", "/Views/Home/Index.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Home_About), "mvc.1.0.view", "/Views/Home/About.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Home_Privacy), "mvc.1.0.view", "/Views/Home/Privacy.cshtml")]
