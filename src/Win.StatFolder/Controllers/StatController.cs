@@ -108,9 +108,8 @@ namespace Win.StatFolder.Controllers
         }
         public IActionResult GetLargeResult()
         {
-            bool sort = false;
             // A missing or unparsable value leaves sort false.
-            bool.TryParse(Request.Query["useSizeSort"], out sort);
+            bool.TryParse(Request.Query["useSizeSort"], out var sort);
             StatHandler.SortLargeResult(sort);
             var model = new
             {
